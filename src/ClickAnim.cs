@@ -37,7 +37,7 @@ public class ClickAnim : MonoBehaviour {
 			anim.SetBool ("animplay", true);
 		}
 	}
-	void OnUp () {
+	void OnMouseUp () {
 		if (gameObject.tag == "table") {
 			return;}
 		else {

@@ -272,6 +272,12 @@ public class gameButtonScript : MonoBehaviour
 				StartCoroutine ("takeScreenShot");
 			}
 
+			if (this.gameObject.name == "CustBag" && GameScript.wholeState == "GotoGivePacket") {
+				GameScript.CustBag.SetActive (false);
+				GameScript.GameSceneHand.SetActive (false);
+				GameScript.CustState = "GettBag";
+			}
+
 			if (this.gameObject.name == "CashCounterNextBtn") {
 				BannerAd();
 				AudioSource.PlayClipAtPoint (GameScript.ClickSnd, new Vector3 (0,0,-10));

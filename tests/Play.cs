@@ -1,0 +1,35 @@
+// Test helper: opens a scene of the player on the stand-in with a fixed seed and runs player commands.
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Play
+{
+	public static void Open(string scene, int seed = 1, RuntimePlatform platform = RuntimePlatform.LinuxPlayer)
+	{
+		GameSettings.score = 0;
+		GameSettings.sound = 0;
+		GameSettings.Level = 1;
+		Application.platform = platform;
+		Application.persistentDataPath = System.IO.Directory.CreateTempSubdirectory("tailor-test").FullName;
+		Host.QuitRequested = false;
+		Host.Seed(seed);
+		Host.Reports.Clear();
+		Host.Errors.Clear();
+		Program.Start();
+		if (scene != Scenes.Loading) Host.Load(scene);
+	}
+
+	/// <summary>Runs player command lines and fails on any script error.</summary>
+	public static void Run(params string[] lines)
+	{
+		foreach (string line in lines) Program.Run(line);
+		Assert.Empty(Host.Errors);
+	}
+
+	public static bool Reported(string line) => Host.Reports.Contains(line);
+	public static GameObject Find(string name) => GameObject.Find(name);
+	public static T World<T>() where T : Component => GameObject.Find("World").GetComponent<T>();
+}
