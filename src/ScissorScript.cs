@@ -121,6 +121,13 @@ public class ScissorScript : MonoBehaviour {
 			Vector3 rayPoint1=rayPoint.GetPoint(distance);
 			transform.position=new Vector2(rayPoint1.x,rayPoint1.y);
 		}
+		// The hint hand waits while a cut piece slides away and DotObj is being refilled.
+		if(NextCutting){
+			moveHand=2;
+			dragVar=0;
+		}else if(moveHand==2){
+			moveHand=0;
+		}
 		// The Next button being shown marks the end as handled, so this runs once per dress.
 		if(AllFinished && !NextBtn.activeSelf){
 			NextBtn.SetActive(true);

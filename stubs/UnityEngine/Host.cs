@@ -431,7 +431,7 @@ namespace UnityEngine
 			{
 				bool user = t.Assembly != typeof(Host).Assembly;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-					if (!user || f.IsPublic) f.SetValue(to, Remap(f.GetValue(from), map));
+					if (!f.IsInitOnly && (!user || f.IsPublic)) f.SetValue(to, Remap(f.GetValue(from), map));
 			}
 		}
 
