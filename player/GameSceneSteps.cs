@@ -79,7 +79,7 @@ static class GameSceneSteps
 		for (int i = 0; i < 12; i++) Make.Drag("color" + (i + 1), s, 5.6f + 1.4f * (i % 2), 3.6f - 1.3f * (i / 2), true, "color" + (i + 1)).AddComponent<ClothColorDrag>();
 		GameObject items = gm.MeasureItems = Make.Obj("MeasureItems", s);
 		ClothColorDrag tapeDrag = Make.Drag("measuretape", items, -7.2f, -3.5f, true, "measuretape").AddComponent<ClothColorDrag>();
-		Make.Drag("scissors", items, -5.5f, -3.5f, true, "scissorcolorselect").AddComponent<ClothColorDrag>();
+		Make.Drag("scissors", s, -5.5f, -3.5f, true, "scissorcolorselect").AddComponent<ClothColorDrag>();
 		GameObject canvas = gm.CanvasDressSelect = Make.Obj("CanvasDressSelect", s, 0, 0, false);
 		Image tape = gm.tape = Img("tape", canvas, -6.4f, 2.5f);
 		tape.gameObject.AddComponent<BoxCollider2D>();

@@ -29,6 +29,14 @@ static class Play
 		Assert.Empty(Host.Errors);
 	}
 
+	/// <summary>The shop on day 1 after cleaning and opening the door, with the four customers at their stands.</summary>
+	public static GameManager OpenShop(int seed = 1)
+	{
+		Open("GameScene", seed);
+		Run("drag vaccum -5,-2.5 6,-2.5 6,-4 -5,-4", "wait 1.5", "tap DoorOb", "wait 36");
+		return World<GameManager>();
+	}
+
 	public static bool Reported(string line) => Host.Reports.Contains(line);
 	public static GameObject Find(string name) => GameObject.Find(name);
 	public static T World<T>() where T : Component => GameObject.Find("World").GetComponent<T>();
