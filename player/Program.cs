@@ -58,10 +58,11 @@ public static class Program
 			case "move": Move(Where(w[1])); break;
 			case "release": Host.Release(); Host.Step(); break;
 			case "drag":
-				Host.SetPointer(Where(w[1]));
+				Vector2[] path = w.Skip(1).Select(Where).ToArray();
+				Host.SetPointer(path[0]);
 				Host.Press();
 				Host.Step();
-				foreach (string to in w.Skip(2)) Move(Where(to));
+				foreach (Vector2 to in path.Skip(1)) Move(to);
 				Host.Release();
 				Host.Step();
 				break;
