@@ -392,7 +392,7 @@ public class CharMoving : MonoBehaviour {
 		// With an empty list Random.Range returns 0 and the index throws.
 		int val = Random.Range (0, GameScript.dressTypeToSelect.Count);
 		dresstype = GameScript.dressTypeToSelect[val];
-		
+		GameScript.dressTypeToSelect.RemoveAt (val);
 
 		// Only types 1 to 4 set a sprite, and each Dress array needs at least 6 sprites for
 		// patterns 0 to 5.
