@@ -91,6 +91,7 @@ public class ShopJobTests
 	public void TheCashCounterTakesTheSortedCashAndTheBillThenThePriceIsAddedToTheScore()
 	{
 		GameManager gm = Shop.DressMade();
+		Assert.Equal(new Vector3(5, -1, 0), Shop.Customers().Last().transform.position);
 		Play.Run("tap CustBag");
 		Assert.True(Shop.Shown("CashCounterScene"));
 		int price = gm.calculatescore;
@@ -119,6 +120,7 @@ public class ShopJobTests
 		}
 		Assert.True(Shop.Shown("todaysService"));
 		Assert.All(Enumerable.Range(1, 4), i => Assert.Equal("0", Shop.Text("servicePrice" + i)));
+		Assert.Equal(new[] { 1, 2, 3, 4 }, Enumerable.Range(1, 4).Select(i => Play.Find("serviceDress" + i).GetComponent<Image>().sprite.name[5] - '0').OrderBy(t => t));
 		Play.Run("tap NightBtn");
 		Assert.True(Shop.Shown("Night"));
 		Play.Run("wait 6");
@@ -217,7 +219,7 @@ public class ShopRuleTests
 	[Fact]
 	public void CashCountsOnlyOnMatchingSlotsAndTheRegisterWaitsForAllTen()
 	{
-		GameManager gm = Shop.DressMade();
+		Shop.DressMade();
 		Play.Run("tap CustBag", "drag green1 -6.5,-5 goldslot", "drag silver3 2.5,-5 greenslot", "tap Bag");
 		Assert.Equal(new Vector3(2.9f, -3.8f, 0), Play.Find("green1").transform.position);
 		Assert.Equal(new Vector3(-1f, -3.8f, 0), Play.Find("silver3").transform.position);
@@ -246,9 +248,11 @@ public class ShopRuleTests
 	}
 
 	[Fact]
-	public void APropTappedWhileACustomerIsServedSparklesWithoutTheSound()
+	public void APropSoundsWhileCustomersWaitButNotWhileOneIsServed()
 	{
 		Play.OpenShop();
+		Play.Run("tap plant");
+		Assert.True(Play.Reported("sound: ClickBreakSnd"));
 		Play.Run("tap " + Shop.Customers()[0].name, "wait 1.2");
 		Host.Reports.Clear();
 		Play.Run("tap plant");

@@ -9,7 +9,7 @@ namespace UnityEngine
 	public static class Time
 	{
 		public static float deltaTime => Host.DeltaTime;
-		public static float time => Host.time;
+		public static float time => (float)Host.time;
 	}
 
 	public static class Input

@@ -17,7 +17,7 @@ namespace UnityEngine
 		public static string SceneName { get; private set; }
 
 		internal static bool building;
-		internal static float time;
+		internal static double time;
 		internal static int frame;
 		static readonly List<GameObject> objects = new List<GameObject>();
 		static readonly List<Object> pendingDestroy = new List<Object>();
@@ -178,7 +178,7 @@ namespace UnityEngine
 
 		// ---- Invoke and coroutines ----
 
-		class Pending { public MonoBehaviour owner; public string method; public float due; public Action action; }
+		class Pending { public MonoBehaviour owner; public string method; public double due; public Action action; }
 		static readonly List<Pending> invokes = new List<Pending>();
 
 		internal static void AddInvoke(MonoBehaviour owner, string method, float delay) =>
