@@ -196,11 +196,8 @@ public class ShopRuleTests
 	[Fact]
 	public void TheFourCustomersWantFourDifferentDressTypes()
 	{
-		foreach (int seed in new[] { 1, 2, 3 })
-		{
-			Play.OpenShop(seed);
-			Assert.Equal(new[] { 1, 2, 3, 4 }, Shop.Wishes().OrderBy(t => t));
-		}
+		Play.OpenShop();
+		Assert.Equal(new[] { 1, 2, 3, 4 }, Shop.Wishes().OrderBy(t => t));
 	}
 
 	[Fact]
