@@ -338,4 +338,20 @@ public class StepTests
 		Cutting();
 		Assert.NotNull(Play.Find("StitchingBox1"));
 	}
+
+	[Fact]
+	public void TheNextDressIsStitchedAgainFromTheFirstDot()
+	{
+		GameManager gm = PlayTo(9);
+		Play.Run("tap FrombuttonFixingbackBtn");
+		Again(2);
+		Fabric(gm);
+		Drawing();
+		Cutting();
+		ClothMovement cloth = Play.Find("cloth").GetComponent<ClothMovement>();
+		Assert.Equal(0, cloth.startCount);
+		Assert.All(cloth.dots, d => Assert.Equal(Color.white, d.GetComponent<SpriteRenderer>().color));
+		Stitching();
+		Assert.True(gm.ButtonFixingScene.activeSelf);
+	}
 }
