@@ -27,13 +27,6 @@ static partial class GameScene
 		GameSceneSteps.Build();
 	}
 
-	static GameObject Z(GameObject go, float z)
-	{
-		Vector3 p = go.transform.position;
-		go.transform.position = new Vector3(p.x, p.y, z);
-		return go;
-	}
-
 	static GameObject Scale(GameObject go, float x, float y)
 	{
 		go.transform.localScale = new Vector3(x, y, 1);
@@ -152,7 +145,7 @@ static partial class GameScene
 	static void Selection()
 	{
 		gm.shade = Make.Obj("shade", null, 0, 0, false);
-		GameObject sel = gm.dressselection = Z(Make.Obj("dressselection", null, 0, 0, false), -1);
+		GameObject sel = gm.dressselection = Make.Z(Make.Obj("dressselection", null, 0, 0, false), -1);
 		Make.Tap("closeBtn", sel, 8, 4.2f).AddComponent<gameButtonScript>();
 		Make.Tap("backBtn", sel, -8, 4.2f).AddComponent<gameButtonScript>();
 		gm.dressselectionPatterns = new GameObject[4];
@@ -206,7 +199,7 @@ static partial class GameScene
 
 	static void DressUp()
 	{
-		GameObject ds = gm.HeroDressUpScene = Z(Make.Obj("HeroDressUpScene", null, 0, 0, false), -1);
+		GameObject ds = gm.HeroDressUpScene = Make.Z(Make.Obj("HeroDressUpScene", null, 0, 0, false), -1);
 		HeroDressUpScene h = ds.AddComponent<HeroDressUpScene>();
 		h.hero = Make.Obj("hero", ds, 2, -0.5f);
 		h.hero.AddComponent<Animator>();
@@ -239,10 +232,10 @@ static partial class GameScene
 
 	static void DayEnd()
 	{
-		GameObject exit = gm.ExitMsg = Z(Make.Obj("ExitMsg", null, 0, 0, false), -2);
+		GameObject exit = gm.ExitMsg = Make.Z(Make.Obj("ExitMsg", null, 0, 0, false), -2);
 		Make.Button("Yes", exit, -1.5f, -1, gm.ExitClick);
 		Make.Button("No", exit, 1.5f, -1, gm.ExitNotClick);
-		GameObject ts = gm.todaysService = Z(Make.Obj("todaysService", null, 0, 0, false), -2);
+		GameObject ts = gm.todaysService = Make.Z(Make.Obj("todaysService", null, 0, 0, false), -2);
 		Make.Obj("serviceTitle", ts, 0, 3.5f);
 		gm.Imagesource1 = new Image[4];
 		for (int i = 0; i < 4; i++)

@@ -27,13 +27,6 @@ static class GameSceneSteps
 		return go;
 	}
 
-	static GameObject Z(GameObject go, float z)
-	{
-		Vector3 p = go.transform.position;
-		go.transform.position = new Vector3(p.x, p.y, z);
-		return go;
-	}
-
 	static GameObject Btn(string name, GameObject parent, float x, float y, bool active = true)
 	{
 		GameObject g = Make.Tap(name, parent, x, y, active);
@@ -183,7 +176,7 @@ static class GameSceneSteps
 		st.Machine[0] = Make.Obj("machine", s, 0, 0.8f);
 		for (int i = 1; i < 4; i++)
 		{
-			GameObject m = st.Machine[i] = Z(Make.Drag("machine" + i, s, 0, 0, false), 1);
+			GameObject m = st.Machine[i] = Make.Z(Make.Drag("machine" + i, s, 0, 0, false), 1);
 			Size(m, 0.3f, 0.3f).AddComponent<Animator>();
 			m.AddComponent<StitchingMachineHit>();
 		}
@@ -199,12 +192,12 @@ static class GameSceneSteps
 		thread.AddComponent<threadScript>();
 		Size(Make.Drag("threadCheck", thread, -8.8f, 0.52f), 0.4f, 0.4f).AddComponent<threadCheck>().threadOb = thread;
 		st.hand = Hand("stitchHand", s);
-		GameObject cloth = Z(Size(Make.Tap("cloth", s, 1, 0), 1.2f, 1.2f), -0.5f);
+		GameObject cloth = Make.Z(Size(Make.Tap("cloth", s, 1, 0), 1.2f, 1.2f), -0.5f);
 		ClothMovement cm = cloth.AddComponent<ClothMovement>();
 		st.Cloth = Make.Obj("clothPiece", cloth, 1, 0, false);
 		st.Cloths = Objs("clothColour", cloth, 7);
 		cm.dots = new GameObject[8];
-		for (int i = 0; i < 8; i++) cm.dots[i] = Z(Size(Make.Tap("stitchDot" + (i + 1), cloth, 1 + i, 0), 0.3f, 0.3f), 0);
+		for (int i = 0; i < 8; i++) cm.dots[i] = Make.Z(Size(Make.Tap("stitchDot" + (i + 1), cloth, 1 + i, 0), 0.3f, 0.3f), 0);
 		Btn("StitchingBox1", s, 6.3f, 3.8f);
 		GameObject box = gm.ExpandBox = Make.Obj("ExpandBox", s, 0, 0, false);
 		for (int i = 0; i < 3; i++) Btn("need" + (i + 1), box, 5 + 1.3f * i, 2.5f);

@@ -65,6 +65,14 @@ static class Make
 		return go;
 	}
 
+	/// <summary>Puts an object nearer to or further from the camera: a press goes to the nearest.</summary>
+	public static GameObject Z(GameObject go, float z)
+	{
+		Vector3 p = go.transform.position;
+		go.transform.position = new Vector3(p.x, p.y, z);
+		return go;
+	}
+
 	public static Sprite Sprite(string name) => new Sprite(name);
 
 	public static Sprite[] Sprites(string prefix, int n)
