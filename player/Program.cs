@@ -108,7 +108,7 @@ public static class Program
 		var tappable = Host.Objects.Where(g => g.activeInHierarchy && Tappable(g))
 			.Select(g => $"{g.name} {g.transform.position.x.ToString("0.##", CultureInfo.InvariantCulture)},{g.transform.position.y.ToString("0.##", CultureInfo.InvariantCulture)}");
 		Console.WriteLine("  tappable: " + string.Join(" | ", tappable));
-		foreach (GameObject g in Host.Objects.Where(g => g.activeInHierarchy && g.GetComponent<Text>() != null && g.GetComponent<Text>().text != ""))
+		foreach (GameObject g in Host.Objects.Where(g => g.activeInHierarchy && g.GetComponent<Text>() != null))
 			Console.WriteLine($"  text {g.name}: {g.GetComponent<Text>().text}");
 	}
 

@@ -3,32 +3,29 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Escape, Space, Return }
+	public enum KeyCode { None, Escape }
 	public enum RuntimePlatform { LinuxPlayer, WindowsPlayer, OSXPlayer, Android, IPhonePlayer }
 
 	public static class Time
 	{
 		public static float deltaTime => Host.DeltaTime;
-		public static float time => (float)Host.time;
 	}
 
 	public static class Input
 	{
 		public static Vector3 mousePosition;
-		internal static bool button, buttonDown, buttonUp;
+		internal static bool buttonUp;
 		internal static readonly HashSet<KeyCode> pendingKeys = new HashSet<KeyCode>();
 		static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
 
 		internal static void BeginFrame()
 		{
-			buttonDown = buttonUp = false;
+			buttonUp = false;
 			keysDown.Clear();
 			keysDown.UnionWith(pendingKeys);
 			pendingKeys.Clear();
 		}
 
-		public static bool GetMouseButton(int b) => b == 0 && button;
-		public static bool GetMouseButtonDown(int b) => b == 0 && buttonDown;
 		public static bool GetMouseButtonUp(int b) => b == 0 && buttonUp;
 		public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
 	}
@@ -100,11 +97,6 @@ namespace UnityEngine
 		}
 
 		public static float Range(float min, float max) => min + (float)generator.NextDouble() * (max - min);
-	}
-
-	public static class Debug
-	{
-		public static void Log(object message) => Host.Report("log: " + message);
 	}
 }
 

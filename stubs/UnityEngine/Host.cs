@@ -24,7 +24,7 @@ namespace UnityEngine
 		static readonly Dictionary<string, Action> builders = new Dictionary<string, Action>();
 		static string pendingScene;
 
-		public static void Report(string line) => Reports.Add(line);
+		internal static void Report(string line) => Reports.Add(line);
 		public static void RegisterScene(string name, Action build) => builders[name] = build;
 		public static void Seed(int seed) => Random.generator = new System.Random(seed);
 
@@ -170,7 +170,7 @@ namespace UnityEngine
 		}
 
 		/// <summary>Sends a message to every behaviour of an object, as a clip event does.</summary>
-		public static void SendMessage(GameObject go, string name, bool enabledOnly = true)
+		internal static void SendMessage(GameObject go, string name, bool enabledOnly = true)
 		{
 			foreach (Component c in go.components.ToArray())
 				if (c is MonoBehaviour b && (!enabledOnly || b.enabledState)) Send(b, name);
@@ -316,7 +316,7 @@ namespace UnityEngine
 		public static void PressKey(KeyCode key) => Input.pendingKeys.Add(key);
 
 		/// <summary>The object a press at this world point would reach: the enabled collider nearest the camera.</summary>
-		public static GameObject HitAt(Vector2 p)
+		internal static GameObject HitAt(Vector2 p)
 		{
 			Collider2D best = null;
 			foreach (GameObject o in objects)
@@ -341,7 +341,6 @@ namespace UnityEngine
 			if (pressPending)
 			{
 				pressPending = false;
-				Input.buttonDown = Input.button = true;
 				pressed = HitAt(Pointer);
 				if (pressed != null) SendMessage(pressed, "OnMouseDown");
 			}
@@ -349,7 +348,6 @@ namespace UnityEngine
 			{
 				releasePending = false;
 				Input.buttonUp = true;
-				Input.button = false;
 				GameObject o = pressed;
 				pressed = null;
 				if (o != null && o.activeInHierarchy) SendMessage(o, "OnMouseUp");

@@ -90,7 +90,7 @@ namespace UnityEngine
 		public T GetComponent<T>() => go.GetComponent<T>();
 	}
 
-	public class Transform : Component, IEnumerable
+	public class Transform : Component
 	{
 		internal Transform parentT;
 		internal readonly List<Transform> children = new List<Transform>();
@@ -101,7 +101,6 @@ namespace UnityEngine
 		public Quaternion rotation { get => localRotation; set => localRotation = value; }
 		public int childCount => children.Count;
 		public Transform GetChild(int index) => children[index];
-		public IEnumerator GetEnumerator() => children.GetEnumerator();
 
 		public Vector3 lossyScale
 		{
