@@ -59,8 +59,7 @@ namespace UnityEngine
 
 		public static void Load(string name)
 		{
-			foreach (GameObject o in objects.ToArray()) o.destroyed = true;
-			objects.Clear();
+			foreach (GameObject o in objects.ToArray()) Kill(o);
 			invokes.Clear();
 			coroutines.Clear();
 			touching.Clear();
