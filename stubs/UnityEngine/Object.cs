@@ -143,7 +143,6 @@ namespace UnityEngine
 			parentT?.children.Remove(this);
 			parentT = value;
 			value?.children.Add(this);
-			if (value != null && value.go.asset) go.asset = true;
 			position = world;
 			Vector3 p = value is null ? new Vector3(1, 1, 1) : value.lossyScale;
 			localScale = new Vector3(Div(scale.x, p.x), Div(scale.y, p.y), Div(scale.z, p.z));
