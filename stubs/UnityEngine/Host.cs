@@ -240,7 +240,6 @@ namespace UnityEngine
 			RunRoutines(true);
 			foreach (Object o in pendingDestroy.ToArray()) DestroyNow(o);
 			pendingDestroy.Clear();
-			invokes.RemoveAll(p => p.owner != null && !Alive(p.owner));
 			if (pendingScene != null)
 			{
 				string s = pendingScene;
