@@ -175,7 +175,7 @@ static partial class GameScene
 		for (int i = 0; i < 14; i++)
 		{
 			int k = kindOf[i];
-			cc.Cash[i] = i < 10 ? Make.Drag(kinds[k] + (++count[k]), cs, -7.5f + 1.3f * i, -3.8f, true, kinds[k]) : Make.Drag(kinds[k] + (++count[k]), cs, -6.5f + 3 * k, 1.1f, true, kinds[k]);
+			cc.Cash[i] = Make.Drag(kinds[k] + (++count[k]), cs, i < 10 ? -7.5f + 1.3f * i : -6.5f + 3 * k, i < 10 ? -3.8f : 1.1f, true, kinds[k]);
 			cc.Cash[i].AddComponent<CashDragScript>().enabled = i < 10;
 		}
 		cc.bill = Make.Drag("bill", cs, -3.9f, 2.5f, false);
