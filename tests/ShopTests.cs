@@ -178,16 +178,21 @@ public class ShopJobTests
 	[Fact]
 	public void OnAndroidAdsAreAskedForWhereTheScriptsName()
 	{
-		Play.Open("MenuScene", 1, RuntimePlatform.Android);
+		Play.Open(Scenes.Loading, 1, RuntimePlatform.Android);
+		Play.Run("wait 2.5", Shop.Clean, "wait 1.5", "tap DoorOb", "wait 36");
 		Assert.True(Play.Reported("ad: admob banner SmartBanner bottom"));
-		Play.Run("tap play1", "wait 1.1", Shop.Clean, "wait 1.5", "tap DoorOb", "wait 36");
-		Play.Run("tap " + Shop.Customers()[0].name);
-		Assert.True(Play.Reported("ad: admob interstitial shown"));
-		Play.Run("wait 1.2", "tap Box1");
+		Play.Run("tap " + Shop.Customers()[0].name, "wait 1.2", "tap Box1");
+		Assert.True(Play.Reported("ad: admob interstitial loaded"));
 		Assert.True(Play.Reported("ad: admob banner SmartBanner top"));
+		Assert.False(Play.Reported("ad: admob interstitial shown"));
 		Host.Reports.Clear();
 		Play.Run("tap FromcolorbackBtn");
 		Assert.True(Play.Reported("ad: admob banner SmartBanner bottom"));
+		foreach (GameObject c in Shop.Customers())
+			Play.Run("tap " + c.name, "wait 1.2", "tap backBtn", "wait 10");
+		Assert.True(Play.Reported("ad: admob interstitial shown"));
+		Assert.True(Shop.Shown("todaysService"));
+		Assert.Equal("ad: admob banner removed", Host.Reports.Last(r => r.StartsWith("ad:")));
 	}
 }
 
