@@ -81,6 +81,7 @@ public class CashDragScript : MonoBehaviour
             for (int i = 0; i < CashCounterScript.CashPos.Length; i++)
             {
                 CashCounterScript.Cash[i].transform.position = CashCounterScript.CashPos[i];
+                CashCounterScript.Cash[i].transform.rotation = Quaternion.Euler(0, 0, 0);
             }
             AudioSource.PlayClipAtPoint(GameScript.WonSnd, new Vector3(0, 0, -10));
             GameScript.MainSceneparticle.Play();

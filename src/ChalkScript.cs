@@ -281,7 +281,7 @@ public class ChalkScript : MonoBehaviour {
 		// of snapping home.
 		transform.position=Pos;
 		gameObject.GetComponent<SpriteRenderer>().sortingLayerName="UpBg";
-		if(finished){
+		if(finished && !nextscenes){
 			GameScript.MainSceneparticle.Play();
 			GameScript.MainSceneparticleObj.SetActive(true);
 			GameScript.MainSceneparticleObj.transform.position=new Vector2(0,0);

@@ -73,9 +73,9 @@ public class DecorativeItems : MonoBehaviour
 		// PosVal keeps the dress position from before the shift below, so DressBackToNormalPos can
 		// undo it exactly.
 		PosVal = GameScript.MainDress.transform.position;
-		// The collider is added as a trigger on every enable, so each visit to this scene adds
-		// another PolygonCollider2D to the same dress object.
-		PolygonCollider2D col = GameScript.MainDress.AddComponent<PolygonCollider2D> ();
+		// The trigger collider is added on the first visit to this dress and reused on later ones.
+		PolygonCollider2D col = GameScript.MainDress.GetComponent<PolygonCollider2D> ();
+		if (col == null) col = GameScript.MainDress.AddComponent<PolygonCollider2D> ();
 		col.isTrigger = true;
 		DecorateItem = new List<GameObject> ();
 

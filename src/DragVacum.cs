@@ -90,6 +90,7 @@ public class DragVacum : MonoBehaviour {
 							gameObject.transform.position = Pos;
 							counts =12;
 							Invoke("gotoDoor",1f);
+							return;
 						}else{
 							particles.Play();
 						}

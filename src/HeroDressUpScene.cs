@@ -114,6 +114,7 @@ public class HeroDressUpScene : MonoBehaviour
 		TopDress.GetComponent<SpriteRenderer> ().sprite = GameScript.HeroTopDressFrock [num]; 
 		BottomDress.GetComponent<SpriteRenderer> ().sprite = GameScript.HeroBottomDress [6]; 
 		GameScript.topOrFrock = 2;
+		GameScript.BottomDressNum = 6;
 		GameScript.TopDressNum = num; 
 		SndAdding ();
 	}
@@ -125,6 +126,7 @@ public class HeroDressUpScene : MonoBehaviour
 		if (GameScript.topOrFrock == 2) { 
 			TopDress.GetComponent<SpriteRenderer> ().sprite = GameScript.HeroTopDress [6];
 			GameScript.topOrFrock = 1;
+			GameScript.TopDressNum = 6;
 		}
 		GameScript.BottomDressNum = num;
 		SndAdding ();

@@ -268,6 +268,8 @@ public class MeasureTape : MonoBehaviour {
 	{
 		if (colorDragScript.myLine != null)
 		{
+			// The line's own copy of the material is not destroyed with the line.
+			Destroy (colorDragScript.myLine.GetComponent<LineRenderer> ().material);
 			Destroy (colorDragScript.myLine);
 		}
 		if (colorDragScript.myLine1 != null)

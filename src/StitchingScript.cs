@@ -44,7 +44,9 @@ public class StitchingScript : MonoBehaviour {
 		for(int i=0;i<3;i++)
 		{
 			Needle[i].SetActive(false);
+			NeedleWithThread[i].transform.localScale = new Vector2(1, 1);
 		}
+		Cloth.SetActive(false);
 		reachPoint = false;
         hand.SetActive(true);
         Appearthreads = false;

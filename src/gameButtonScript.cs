@@ -538,9 +538,9 @@ public class gameButtonScript : MonoBehaviour
 		
 		   string myFolderLocation = "/mnt/sdcard/DCIM/FashionTailor/";
 		
-		    // CreateDirectory also builds missing parent folders. This runs on every platform, not
-		    // only Android.
-		    if (!Directory.Exists(myFolderLocation))
+		    // CreateDirectory also builds missing parent folders. This runs only on Android, where
+		    // the picture is moved there.
+		    if (Application.platform == RuntimePlatform.Android && !Directory.Exists(myFolderLocation))
 		   {
 		       Directory.CreateDirectory(myFolderLocation);
 		   }
@@ -588,6 +588,7 @@ public class gameButtonScript : MonoBehaviour
 					AndroidJavaObject objIntent = new AndroidJavaObject ("android.content.Intent", new object[]
 				{"android.intent.action.MEDIA_MOUNTED", classUri.CallStatic<AndroidJavaObject> ("parse", "file://" + myFolderLocation)});
 					objActivity.Call ("sendBroadcast", objIntent);
+					objIntent.Dispose (); classUri.Dispose (); objActivity.Dispose (); classPlayer.Dispose ();
 				} catch (Exception) {
 				}				
 				

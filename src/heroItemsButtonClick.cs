@@ -85,7 +85,7 @@ public class heroItemsButtonClick : MonoBehaviour {
 					Admob.Instance ().removeBanner ();
 					Admob.Instance ().showBannerRelative (admob.AdSize.SmartBanner, admob.AdPosition.BOTTOM_CENTER,0);
 				}
-				// Same exit sequence as the Escape handling in Update; change both together.
+				// Same exit sequence as the Escape handling in Update, which also puts a shown photo away; change both together.
 				GameScript.mainState = "GameStage";
 				
 				GameScript.HeroDressUpScene.SetActive(false);
@@ -185,7 +185,8 @@ public class heroItemsButtonClick : MonoBehaviour {
 		
 		string folderpath = "/mnt/sdcard/DCIM/" + "FashionTailor"+"/";
 		
-		if (!Directory.Exists(folderpath))
+		// Only Android moves the picture to the gallery folder, so only Android makes it.
+		if (Application.platform == RuntimePlatform.Android && !Directory.Exists(folderpath))
 		{
 			Directory.CreateDirectory(folderpath);
 		}
@@ -233,6 +234,7 @@ public class heroItemsButtonClick : MonoBehaviour {
 					AndroidJavaObject Uri = UriClass.CallStatic<AndroidJavaObject> ("parse", "file://" + picPath);
 					AndroidJavaObject Intent = new AndroidJavaObject("android.content.Intent",  new object[2]{"android.intent.action.MEDIA_MOUNTED", Uri});
 					UnityActivity.Call("sendBroadcast", Intent);
+					Intent.Dispose(); Uri.Dispose(); UriClass.Dispose(); UnityActivity.Dispose(); PlayerActivity.Dispose();
 				} 
 				catch  {}
 				
@@ -248,8 +250,9 @@ public class heroItemsButtonClick : MonoBehaviour {
 	}
 	void Update(){
 		// Escape is the Android back key; this exit matches HeroBackBtn but is not gated by
-		// photoframe.
+		// photoframe, so it first puts a shown photo away as OK does.
 		if (GameScript.HeroDressUpScene.activeSelf && Input.GetKeyDown(KeyCode.Escape)) {
+			HerodressupScript.gobackTooriginal();
 			if (Application.platform == RuntimePlatform.Android) {
 				GameScript.LoadInterstitial ();
 				Admob.Instance ().removeBanner ();

@@ -21,6 +21,14 @@ static class Shop
 
 	public static bool Shown(string name) => Play.Find(name) != null;
 
+	/// <summary>The phone's gallery folder; only an Android save makes it.</summary>
+	public const string Gallery = "/mnt/sdcard/DCIM/FashionTailor/";
+
+	public static void NoGallery()
+	{
+		if (Directory.Exists(Gallery)) Directory.Delete(Gallery, true);
+	}
+
 	public static string Text(string name) => Play.Find(name).GetComponent<Text>().text;
 
 	/// <summary>The leftmost customer's wish opened and its pattern chosen, through the decorating step with one
@@ -132,14 +140,25 @@ public class ShopJobTests
 	public void TheShopkeeperDressedUpIsPhotographedSavedAndShownInTheShop()
 	{
 		Play.OpenShop();
+		Shop.NoGallery();
 		Play.Run("tap MainHero", "tap box1", "wait 0.6", "tap objects3", "tap close", "tap box4", "wait 0.6", "tap objects2", "tap close",
 			"tap PhotoBtn", "tap save");
 		Assert.Single(Directory.GetFiles(Application.persistentDataPath, "Herodress_*.jpg"));
 		Assert.True(Shop.Shown("SaveImage"));
+		Assert.False(Directory.Exists(Shop.Gallery));
 		Play.Run("tap OkBtn", "tap HeroBackBtn");
 		Assert.False(Shop.Shown("HeroDressUpScene"));
 		Assert.Equal("HeroTopDress3", Play.Find("heroTop").GetComponent<SpriteRenderer>().sprite.name);
 		Assert.Equal("HeroCaps2", Play.Find("heroCap").GetComponent<SpriteRenderer>().sprite.name);
+		// A frock over a bottom, then a bottom over the frock: the shop shows the plain pieces (sprite 7) they swapped in.
+		Play.Run("tap MainHero", "tap box3", "wait 0.6", "tap objects2", "tap close", "tap box2", "wait 0.6", "tap objects4", "tap close", "tap HeroBackBtn");
+		Assert.Equal("HeroBottomDress7", Play.Find("heroBottom").GetComponent<SpriteRenderer>().sprite.name);
+		Play.Run("tap MainHero", "tap box3", "wait 0.6", "tap objects5", "tap close", "tap PhotoBtn", "tap save", "key escape", "wait 0.1");
+		Assert.Equal("HeroTopDress7", Play.Find("heroTop").GetComponent<SpriteRenderer>().sprite.name);
+		// Escape put the saved photo away, so the next photo can be saved.
+		Play.Run("tap MainHero", "tap PhotoBtn");
+		Assert.True(Shop.Shown("save"));
+		Assert.False(Shop.Shown("SaveImage"));
 	}
 
 	[Fact]

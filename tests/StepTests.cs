@@ -173,7 +173,9 @@ public class StepTests
 		GameManager gm = PlayTo(11);
 		Play.Run("tap box1", "drag decorBox1 BTDress2", "tap DecorNextBtn");
 		Assert.NotNull(Play.Find("frame"));
+		Shop.NoGallery();
 		Play.Run("tap save", "wait 0.1");
+		Assert.False(Directory.Exists(Shop.Gallery));
 		string[] photos = Directory.GetFiles(Application.persistentDataPath, "Perfectdress_*.jpg");
 		Assert.Single(photos);
 		byte[] jpeg = File.ReadAllBytes(photos[0]);
