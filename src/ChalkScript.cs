@@ -234,7 +234,7 @@ public class ChalkScript : MonoBehaviour {
 			numberPiece.Add(DressPatternArr[t]);
 		}
 		// Marks the first dot; Update destroys it once dragNum reaches 1.
-		GameScript.Effect1=Instantiate(MainEffect)as GameObject;
+		GameScript.Effect1=Instantiate(MainEffect);
 		GameScript.Effect1.transform.position=new Vector2(numberPiece[0].transform.position.x,numberPiece[0].transform.position.y);
 		DressItems[NumOfDress].SetActive(true);
 		DressNum=NumOfDress;

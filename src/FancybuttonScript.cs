@@ -48,7 +48,7 @@ public class FancybuttonScript : MonoBehaviour
                 // every frame.
                 if(FixingBtnScript.Effect1 == null)
                 {
-                    FixingBtnScript.Effect1=Instantiate(GameScript.MainEffect) as GameObject;
+                    FixingBtnScript.Effect1=Instantiate(GameScript.MainEffect);
                     FixingBtnScript.Effect1.transform.position = new Vector2(GameScript.MainDress.transform.GetChild(0).gameObject.transform.position.x,GameScript.MainDress.transform.GetChild(0).gameObject.transform.position.y);
                 }
             }
@@ -56,7 +56,7 @@ public class FancybuttonScript : MonoBehaviour
             {
                 if(FixingBtnScript.Effect1 == null)
                 {
-                    FixingBtnScript.Effect1=Instantiate(GameScript.MainEffect) as GameObject;
+                    FixingBtnScript.Effect1=Instantiate(GameScript.MainEffect);
                     if(GameScript.MainDress.transform.GetChild(0).gameObject.tag == "butmark")
                     {
                         FixingBtnScript.Effect1.transform.position = new Vector2(GameScript.MainDress.transform.GetChild(0).gameObject.transform.position.x,GameScript.MainDress.transform.GetChild(0).gameObject.transform.position.y);

@@ -52,7 +52,7 @@ public class GameManager : MonoBehaviour
 		wholeState = "Started";
 		MainDayBox.SetActive (true);
 		MainCashBox.enabled = true;
-		Effect1 = Instantiate (MainEffect) as GameObject;
+		Effect1 = Instantiate (MainEffect);
 		Effect1.transform.position = new Vector2 (Effect1.transform.position.x - 2, Effect1.transform.position.y - 3);
 
 

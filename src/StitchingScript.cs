@@ -132,7 +132,7 @@ public class StitchingScript : MonoBehaviour {
         }
         thread.SetActive (true);
         Needle[ColorVal - 1].SetActive(true);
-        MainEffect=(GameObject) Instantiate(EffectAnim);
+        MainEffect=Instantiate(EffectAnim);
         // Spawns the effect two units below wherever the prefab places itself.
         MainEffect.transform.position = new Vector2(MainEffect.transform.position.x, MainEffect.transform.position.y-2f);
         if (ColorVal == 1)

@@ -1,4 +1,4 @@
-// Jobs 3, 4 and 12 to 17 of ../shared/jobs.md played through the player's commands, then the rules they rest on.
+// The shop played through the player's commands: opening, wishes, the cash counter, the night, the shopkeeper's dress-up, Escape, props and ads; then the rules they rest on.
 using System.IO;
 using System.Linq;
 using UnityEngine;
