@@ -83,6 +83,4 @@ static class Make
 	}
 
 	public static AudioClip Clip(string name) => new AudioClip(name);
-
-	public static T Add<T>(GameObject go) where T : Component => go.AddComponent<T>();
 }
